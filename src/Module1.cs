@@ -1,0 +1,29 @@
+/*
+ * Builds a new string by XOR-ing every character with an integer key, and returns null when called
+ * from another assembly.
+ */
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+
+internal class Module1
+
+{
+	public static string SERT(string e, int n)
+	{
+		if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)
+		{
+			return null;
+		}
+		string x = e;
+		StringBuilder s = new StringBuilder();
+		for (int i = 0; i < x.Length; i++)
+		{
+			char by = x[i];
+			// The XOR is computed as an int, and the cast to char keeps only its low 16 bits.
+			s.Append((char)(by ^ n));
+		}
+		return s.ToString();
+	}
+
+}

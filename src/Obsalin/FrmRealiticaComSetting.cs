@@ -90,6 +90,22 @@ namespace Obsalin
             if (_sdhInit) SetFilterPhoneInitial();
 		}
 
+		private void Interval_TextChanged(object sender, EventArgs e)
+		{
+			var cfg = Session.Cfg;
+			if (int.TryParse(IntervalListMin.Text, out var value)) cfg.IntervalListMin = value;
+			if (int.TryParse(IntervalListMax.Text, out value)) cfg.IntervalListMax = value;
+			if (int.TryParse(IntervalNextPageMin.Text, out value)) cfg.IntervalNextPageMin = value;
+			if (int.TryParse(IntervalNextPageMax.Text, out value)) cfg.IntervalNextPageMax = value;
+			if (int.TryParse(IntervalDetailMin.Text, out value)) cfg.IntervalDetailMin = value;
+			if (int.TryParse(IntervalDetailMax.Text, out value)) cfg.IntervalDetailMax = value;
+		}
+
+		private void FilterUrls_TextChanged(object sender, EventArgs e)
+		{
+			Session.Cfg.FilterUrls = FilterUrls.Text;
+		}
+
 		public void SetCfg(AppSettings cfg)
 		{
             Username.Text = cfg.Username;

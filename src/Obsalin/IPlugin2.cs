@@ -1,0 +1,15 @@
+/*
+ * The host program's plug-in contract, as AppPlugin implements it.
+ */
+using System.Threading.Tasks;
+
+namespace Obsalin;
+
+public interface IPlugin2
+{
+    string Name();
+    FrmTemplate PluginForm();
+    Task Start();
+    void Stop();
+    void ResetCount();
+}

@@ -1,0 +1,12 @@
+/*
+ * One step of a run, as shown to the user.
+ */
+using System;
+
+namespace Obsalin;
+
+public class Log
+{
+    public DateTime Time { get; set; }
+    public string Message { get; set; }
+}

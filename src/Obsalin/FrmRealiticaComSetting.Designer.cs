@@ -1,10 +1,12 @@
+using System.Windows.Forms;
+
 namespace Obsalin
 {
     partial class FrmRealiticaComSetting
     {
         private void InitializeComponent()
         {
-            Tab1 = new() { Dock = System.Windows.Forms.DockStyle.Fill };
+            Tab1 = new() { Dock = DockStyle.Fill };
             TabOptions = new();
             TabFilters = new();
             LblLogin = new() { Location = new(10, 10) };
@@ -32,13 +34,13 @@ namespace Obsalin
             LblSecond3 = new() { Location = new(275, 255) };
             BtnReset = new() { Location = new(20, 295), Width = 160 };
             LblPhoneFormat = new() { Location = new(10, 10), Text = "Phone format" };
-            PhoneFormat = new() { Location = new(140, 7), Width = 200, DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList };
+            PhoneFormat = new() { Location = new(140, 7), Width = 200, DropDownStyle = ComboBoxStyle.DropDownList };
             PhoneFormat.Items.AddRange(["+382 XX XXX XXX", "0XX XXX XXX", "XXXXXXXXX"]);
             LblFilterPhoneInitial = new() { Location = new(10, 40), Text = "Phone initials" };
             FilterPhoneInitial = new() { Location = new(140, 37), Width = 200 };
             FilterPhoneInitialInfo = new() { Location = new(10, 65), Width = 400 };
             LblFilterUrls = new() { Location = new(10, 95), Width = 300 };
-            FilterUrls = new() { Location = new(10, 120), Size = new(400, 180), Multiline = true, ScrollBars = System.Windows.Forms.ScrollBars.Vertical };
+            FilterUrls = new() { Location = new(10, 120), Size = new(400, 180), Multiline = true, ScrollBars = ScrollBars.Vertical };
 
             TabOptions.Controls.AddRange([LblLogin, LblUsername, Username, LblPassword, Password, LblOptions, IsSaveOnlyHasPhone, LblInterval,
                 LblIntervalList, IntervalListMin, uiLabel11, IntervalListMax, LblSecond1,

@@ -51,7 +51,7 @@ namespace Obsalin
             Controls.Add(Tab1);
             ClientSize = new(440, 370);
 
-            Load += FrmAutomartLkSetting_Load;
+            Load += FrmRealiticaComSetting_Load;
             PhoneFormat.SelectedIndexChanged += PhoneFormat_SelectedIndexChanged;
             BtnReset.Click += BtnReset_Click;
             IsSaveOnlyHasPhone.CheckedChanged += IsSaveOnlyHasPhone_CheckedChanged;

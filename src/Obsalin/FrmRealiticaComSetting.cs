@@ -67,7 +67,7 @@ namespace Obsalin
 			if (_sdhInit) SetFilterPhoneInitial();
 		}
 
-		private void FrmAutomartLkSetting_Load(object sender, EventArgs e)
+		private void FrmRealiticaComSetting_Load(object sender, EventArgs e)
 		{
 			SetCfg(Session.Cfg);
 			_sdhInit = true;

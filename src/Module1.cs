@@ -9,21 +9,19 @@ using System.Text;
 internal class Module1
 
 {
-	public static string SERT(string e, int n)
+	public static string SERT(string text, int key)
 	{
 		if (Assembly.GetExecutingAssembly().FullName != Assembly.GetCallingAssembly().FullName)
 		{
 			return null;
 		}
-		string x = e;
-		StringBuilder s = new StringBuilder();
-		for (int i = 0; i < x.Length; i++)
+		StringBuilder result = new StringBuilder();
+		for (int i = 0; i < text.Length; i++)
 		{
-			char by = x[i];
 			// The XOR is computed as an int, and the cast to char keeps only its low 16 bits.
-			s.Append((char)(by ^ n));
+			result.Append((char)(text[i] ^ key));
 		}
-		return s.ToString();
+		return result.ToString();
 	}
 
 }
